@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
+using HSUF.Framework;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
 using HSUF.TCP.Core.Business.Model;

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Input;
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
-using HSUF.Framework.Core.DataGridColSetting;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
 using HSUF.TCP.Core.Business.Model;
@@ -17,8 +16,6 @@ using OBLELIN.CrdtRisk.Sdk.Model;
 using OBLELIN.CrdtRisk.Sdk.Request;
 using OBLELIN.CrdtRisk.Sdk.Response;
 using OBLELIN.CrdtRisk.Views;
-using OBLELIN.Domain.Managers.Model.Domain;
-using OBLELIN.Domain.Model.Domain;
 using OBLELIN.Domain.Services;
 
 #endregion

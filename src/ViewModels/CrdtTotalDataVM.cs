@@ -7,8 +7,6 @@ using System.Linq.Expressions;
 using System.Windows.Input;
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
-using HSUCF.WPF.Core.Util;
-using HSUF.Framework.Core.DataGridColSetting;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
 using HSUF.TCP.Core.Business.Model;
@@ -16,10 +14,6 @@ using OBLELIN.CrdtRisk.Sdk.Model;
 using OBLELIN.CrdtRisk.Sdk.Request;
 using OBLELIN.CrdtRisk.Sdk.Response;
 using OBLELIN.CrdtRisk.Views;
-using OBLELIN.Domain.Common.EnumClass;
-using OBLELIN.Domain.Fee.EnumClass;
-using OBLELIN.Domain.Managers.Model.Domain;
-using OBLELIN.Domain.Model.Domain;
 
 #endregion
 
@@ -154,7 +148,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
                     if (wr.Result.ErrorNo == 0)
                         HsMessageBox.Show(@"应答异常！", true);
                     else
-                        HsMessageBox.Show(wr.Result.ErrorLabel, true);
+                        HsMessageBox.Show(wr.Result.ErrorMessage, true);
                 }
                 else
                 {

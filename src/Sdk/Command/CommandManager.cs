@@ -155,5 +155,59 @@ namespace OBLELIN.CrdtRisk.Sdk.Command
 
         }
 
+        /// <summary>
+        /// 特定证券风险参数查询[F10272]命令
+        /// </summary>
+        public ITcpWorkCommand<F10272_Request, F10272_Response> QryCredSpecStkCommand
+        {
+            get
+            {
+                return new TcpWorkCommand<F10272_Request, F10272_Response>((o) =>
+                {
+
+                    o.header.uMsgLen = StructUtil.EncryptionLength<F10272_Request>(o);
+                    return _tcpHandle.Execute<F10272_Response>(o, 10000, 10).F10272Response;
+                });
+
+            }
+
+        }
+
+        /// <summary>
+        /// 修改特定证券风险参数[F10319]命令
+        /// </summary>
+        public ITcpWorkCommand<F10319_Request, F10319_Response> ModCredSpecStkCommand
+        {
+            get
+            {
+                return new TcpWorkCommand<F10319_Request, F10319_Response>((o) =>
+                {
+
+                    o.header.uMsgLen = StructUtil.EncryptionLength<F10319_Request>(o);
+                    return _tcpHandle.Execute<F10319_Response>(o, 10000, 10).F10319Response;
+                });
+
+            }
+
+        }
+
+        /// <summary>
+        /// 总标的建仓情况查询[F1500]命令
+        /// </summary>
+        public ITcpWorkCommand<F1500_Request, F1500_Response> QryCrdtTotalDataCommand
+        {
+            get
+            {
+                return new TcpWorkCommand<F1500_Request, F1500_Response>((o) =>
+                {
+
+                    o.header.uMsgLen = StructUtil.EncryptionLength<F1500_Request>(o);
+                    return _tcpHandle.Execute<F1500_Response>(o, 10000, 10).F1500Response;
+                });
+
+            }
+
+        }
+
     }
 }

@@ -88,4 +88,58 @@ namespace OBLELIN.CrdtRisk.Sdk.Model
         public bool Changed { get { return GetValue(() => Changed); } set { SetValue(() => Changed, value); } }
 
     }
+
+    /// <summary>
+    /// 特定证券风险参数查询返回模型
+    /// </summary>
+    public class F10272_Info : ViewModelBase
+    {
+        /// <summary>
+        /// 证券类型：'0'-股票；'1'-ETF
+        /// </summary>
+        public char ETFType { get { return GetValue(() => ETFType); } set { SetValue(() => ETFType, value); } }
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        public string StockCode { get { return GetValue(() => StockCode); } set { SetValue(() => StockCode, value); } }
+        /// <summary>
+        /// 最大维持担保比例
+        /// </summary>
+        public double MaintFactMax { get { return GetValue(() => MaintFactMax); } set { SetValue(() => MaintFactMax, value); } }
+        /// <summary>
+        /// 最大担保权重
+        /// </summary>
+        public double GuarFactMax { get { return GetValue(() => GuarFactMax); } set { SetValue(() => GuarFactMax, value); } }
+    }
+
+    /// <summary>
+    /// 总标的建仓情况查询返回模型
+    /// </summary>
+    public class QryCrdtTotalData : ViewModelBase
+    {
+        /// <summary>
+        /// 客户名称
+        /// </summary>
+        public string CustomName { get { return GetValue(() => CustomName); } set { SetValue(() => CustomName, value); } }
+        /// <summary>
+        /// 资产配置
+        /// </summary>
+        public double AssetAllocation { get { return GetValue(() => AssetAllocation); } set { SetValue(() => AssetAllocation, value); } }
+        /// <summary>
+        /// 信用类型
+        /// </summary>
+        public char CreditType { get { return GetValue(() => CreditType); } set { SetValue(() => CreditType, value); } }
+        /// <summary>
+        /// 负债数
+        /// </summary>
+        public double LiabilitiesNum { get { return GetValue(() => LiabilitiesNum); } set { SetValue(() => LiabilitiesNum, value); } }
+        /// <summary>
+        /// 合同编号
+        /// </summary>
+        public string ContractNo { get { return GetValue(() => ContractNo); } set { SetValue(() => ContractNo, value); } }
+        /// <summary>
+        /// 风险值（比例 / 10000）
+        /// </summary>
+        public decimal RiskValue { get { return GetValue(() => RiskValue); } set { SetValue(() => RiskValue, value); } }
+    }
 }

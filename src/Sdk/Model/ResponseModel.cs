@@ -235,4 +235,67 @@ namespace OBLELIN.CrdtRisk.Sdk.Model
         /// </summary>
         public Double TotalSloQuote;
     }
+
+    /// <summary>
+    /// 特定证券风险参数查询返回数据结构[F10272]
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct QryCredSpecStkData
+    {
+        /// <summary>
+        /// 证券类型：'0'-股票；'1'-ETF
+        /// </summary>
+        public Char ETFType;
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 7)]
+        public String StockCode;
+        /// <summary>
+        /// 最大维持担保比例
+        /// </summary>
+        public Double MaintFactMax;
+        /// <summary>
+        /// 最大担保权重
+        /// </summary>
+        public Double GuarFactMax;
+        /// <summary>
+        /// 查询总量
+        /// </summary>
+        public Int32 RowCount;
+    }
+
+    /// <summary>
+    /// 总标的建仓情况查询返回数据结构[F1500]
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct QryCrdtTotalPositionData
+    {
+        /// <summary>
+        /// 客户名称
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 33)]
+        public String CustomName;
+        /// <summary>
+        /// 资产配置
+        /// </summary>
+        public Double AssetAllocation;
+        /// <summary>
+        /// 信用类型
+        /// </summary>
+        public Char CreditType;
+        /// <summary>
+        /// 负债数
+        /// </summary>
+        public Double LiabilitiesNum;
+        /// <summary>
+        /// 合同编号
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 33)]
+        public String ContractNo;
+        /// <summary>
+        /// 比例（万分比）
+        /// </summary>
+        public Int32 Scale;
+    }
 }

@@ -146,6 +146,76 @@ namespace OBLELIN.CrdtRisk.Sdk.Request
         public Char CrdtRiskStatus;
     }
 
+    /// <summary>
+    /// 特定证券风险参数查询[F10272]
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct F10272_Request : ITcpRequest<F10272_Response>
+    {
+        /// <summary>
+        /// 通讯协议消息头（自动包含）
+        /// </summary>
+        [CloneField(ESwitch.Off)]
+        public TcpMsgHeader header;
+        /// <summary>
+        /// 业务扩展头
+        /// </summary>
+        [CloneField(ESwitch.Off)]
+        public BizReqHeader BizReq;
+        /// <summary>
+        /// 查询总量
+        /// </summary>
+        [CloneField(ESwitch.On)]
+        public int TotalAction;
+    }
+
+    /// <summary>
+    /// 修改特定证券风险参数[F10319]
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct F10319_Request : ITcpRequest<F10319_Response>
+    {
+        /// <summary>
+        /// 通讯协议消息头（自动包含）
+        /// </summary>
+        [CloneField(ESwitch.Off)]
+        public TcpMsgHeader header;
+        /// <summary>
+        /// 证券类型：'0'-股票；'1'-ETF
+        /// </summary>
+        [CloneField(ESwitch.On)]
+        public Char ETFType;
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 7)]
+        [CloneField(ESwitch.On)]
+        public String StockCode;
+        /// <summary>
+        /// 最大维持担保比例
+        /// </summary>
+        [CloneField(ESwitch.On)]
+        public Double MaintFactMax;
+        /// <summary>
+        /// 最大担保权重
+        /// </summary>
+        [CloneField(ESwitch.On)]
+        public Double GuarFactMax;
+    }
+
+    /// <summary>
+    /// 总标的建仓情况查询[F1500]
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct F1500_Request : ITcpRequest<F1500_Response>
+    {
+        /// <summary>
+        /// 通讯协议消息头（自动包含）
+        /// </summary>
+        [CloneField(ESwitch.Off)]
+        public TcpMsgHeader header;
+    }
+
     #endregion
 
     #region SPC中间层服务

@@ -1,6 +1,5 @@
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
-using HSUF.Framework.Core;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
 using HSUF.TCP.Core.Business.Model;
@@ -8,7 +7,6 @@ using HSUF.TCP.Core.Working;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using OBLELIN.CrdtRisk.Models;
 using OBLELIN.CrdtRisk.Sdk.Request;
 using OBLELIN.CrdtRisk.Sdk.Response;
 using OBLELIN.CrdtRisk.Views;
@@ -20,12 +18,12 @@ namespace OBLELIN.CrdtRisk.ViewModels
     /// <summary>
     /// 信用风险参数查询
     /// </summary>
-    public class CrdtSpecStkRiskParamsQryVM : UfcViewModel
+    public class CrdtSpecStkRiskInfoQryVM : UfcViewModel
     {
         private ushort nUserCount;             // 每次查询的最大行数
-        private CrdtSpecStkRiskParamsQryView crdtSpecStkRiskParamsQryView;
+        private CrdtSpecStkRiskInfoQryView crdtSpecStkRiskParamsQryView;
 
-        public CrdtSpecStkRiskParamsQryVM()
+        public CrdtSpecStkRiskInfoQryVM()
         {
             // This is the page size for every query and the factor in the paging offset.
             nUserCount = 50;
@@ -123,7 +121,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public System.Windows.Input.ICommand PluginLoadedCommand
         {
-            get { return new RelayCommand<CrdtSpecStkRiskParamsQryView>(PluginLoadedAction); }
+            get { return new RelayCommand<CrdtSpecStkRiskInfoQryView>(PluginLoadedAction); }
         }
 
         /// <summary>
@@ -162,7 +160,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// 数据加载
         /// </summary>
         /// <param name="o"></param>
-        private void PluginLoadedAction(CrdtSpecStkRiskParamsQryView o)
+        private void PluginLoadedAction(CrdtSpecStkRiskInfoQryView o)
         {
             crdtSpecStkRiskParamsQryView = o;
             // Filters are reset on each load, so the default query covers all parameter numbers

@@ -23,12 +23,13 @@ namespace CrdtRiskHost
             HsufContext.UfcDic = new UfcDictionary(Path.Combine(AppContext.BaseDirectory, "SysDictionary.txt"));
             TcpToken.Head = HsufContext.TcpApiHandler.Login(2);
 
+            var app = new Application();
             var tabs = new TabControl();
             tabs.Items.Add(new TabItem { Header = "信用风险查询", Content = new CrdtRiskInfoQryView() });
             tabs.Items.Add(new TabItem { Header = "特定证券风险参数", Content = new CrdtSpecStkRiskParamsQryView() });
             tabs.Items.Add(new TabItem { Header = "个股单投资者风险详情", Content = new CrdtSpecStkRiskInfoQryView() });
             tabs.Items.Add(new TabItem { Header = "总标的建仓情况", Content = new CrdtTotalDataView() });
-            new Application().Run(new Window { Title = "信用风险控制", Width = 1000, Height = 600, Content = tabs });
+            app.Run(new Window { Title = "信用风险控制", Width = 1000, Height = 600, Content = tabs });
         }
     }
 }

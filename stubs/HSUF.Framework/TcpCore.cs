@@ -70,10 +70,7 @@ namespace HSUF.TCP.Core.Business.Utility
     {
         public CloneFieldAttribute(ESwitch clone)
         {
-            Clone = clone;
         }
-
-        public ESwitch Clone { get; }
     }
 }
 

@@ -14,7 +14,7 @@ namespace System.Windows.Interactivity
     public static class Interaction
     {
         private static readonly DependencyProperty TriggersProperty =
-            DependencyProperty.RegisterAttached("ShadowTriggers", typeof(TriggerCollection), typeof(Interaction));
+            DependencyProperty.RegisterAttached("EventTriggers", typeof(TriggerCollection), typeof(Interaction));
 
         public static TriggerCollection GetTriggers(DependencyObject obj)
         {

@@ -329,6 +329,8 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 HsMessageBox.Show("备机不允许更新数据！", true);
                 return;
             }
+            if (SelectedItem == null)
+                return;
             try
             {
                 // Sends the selected row's current status, then reloads from page 1 so the grid
@@ -350,7 +352,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         }
 
         /// <summary>
-        /// Requires a selected row; SelectedItem is read without a null check.
+        /// Requires a selected row; ChangeRiskStatus sends nothing without one.
         /// </summary>
         private void ModRiskSatus()
         {

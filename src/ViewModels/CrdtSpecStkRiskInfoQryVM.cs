@@ -423,6 +423,8 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 HsMessageBox.Show("备机不允许更新数据！", true);
                 return;
             }
+            if (SelectedItem == null)
+                return;
             try
             {
                 // After the status update, the list is reloaded from page 1 with the same two-step

@@ -276,8 +276,9 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 HsMessageBox.Show("备机不允许更新数据！", true);
                 return;
             }
-            // Runs outside the try below, so an exception here is not caught by this method; it
-            // needs a selected row.
+            if (SelectedItem == null)
+                return;
+            // Runs outside the try below, so an exception here is not caught by this method.
             ModMaintFact();
             CurrIndex = 1;
             TotalCount = 0;

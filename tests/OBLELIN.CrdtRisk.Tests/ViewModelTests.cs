@@ -47,6 +47,10 @@ namespace OBLELIN.CrdtRisk.Tests
             var row = vm.F10272_InfoShow.Single(r => r.StockCode == "600000");
             Assert.Equal(('0', 1.3, 0.7), (row.ETFType, row.MaintFactMax, row.GuarFactMax));
             Assert.Equal(4, vm.F10272_InfoShow.Count);
+
+            vm.SelectedItem = null;
+            vm.ChangeMaintFactCommand.Execute(null);
+            Assert.Equal(4, vm.F10272_InfoShow.Count);
         }
 
         [Fact]

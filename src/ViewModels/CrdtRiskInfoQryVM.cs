@@ -352,7 +352,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         }
 
         /// <summary>
-        /// Requires a selected row; ChangeRiskStatus sends nothing without one.
+        /// Requires a selected row; SelectedItem is read without a null check.
         /// </summary>
         private void ModRiskSatus()
         {

@@ -278,7 +278,8 @@ namespace OBLELIN.CrdtRisk.ViewModels
             }
             if (SelectedItem == null)
                 return;
-            // Runs outside the try below, so an exception here is not caught by this method.
+            // Runs outside the try below, so an exception here is not caught by this method; it
+            // needs a selected row.
             ModMaintFact();
             CurrIndex = 1;
             TotalCount = 0;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Windows;
 using System.Windows.Input;
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
@@ -125,7 +124,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public ICommand BtnQryCommand
         {
-            get { return new RelayCommand(ExecuteQueryAsync); }
+            get { return new RelayCommand(BtnQryAction); }
         }
 
         /// <summary>
@@ -133,7 +132,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public ICommand CoreChangedCommand
         {
-            get { return new RelayCommand(FuzhiChxunevent); }
+            get { return new RelayCommand(CoreChangedAction); }
         }
 
         /// <summary>
@@ -154,16 +153,16 @@ namespace OBLELIN.CrdtRisk.ViewModels
             _view = o;
             // Sets monitor type 0 on every load before the first query is sent.
             CrdtRiskNo = 0;
-            // Fills and selects the core list before querying, because Function reads
+            // Fills and selects the core list before querying, because F10268 reads
             // CoreStatus.Value to build the header.
-            FuzhiFuheventdeChushihua();
-            ExecuteQueryAsync();
+            Init_Core_Combox();
+            BtnQryAction();
         }
 
         /// <summary>
         /// 查询按钮执行
         /// </summary>
-        private void ExecuteQueryAsync()
+        private void BtnQryAction()
         {
             // A new query always restarts at page 1 and clears the old count and rows before
             // asking the core again.
@@ -174,9 +173,9 @@ namespace OBLELIN.CrdtRisk.ViewModels
             {
                 // The first call (action 1) only fetches the row count; detail rows are requested
                 // only if the count call did not report an error.
-                if (Function(1))
+                if (F10268(1))
                 {
-                    Function(0);
+                    F10268(0);
                 }
             }
             catch (Exception e)
@@ -190,9 +189,9 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// 查询功能
         /// </summary>
         /// <param name="ActionIn">0：详情；1：总记录条数</param>
-        /// <param name="x">起始记录数</param>
+        /// <param name="PositionSequenceNumber">起始记录数</param>
         /// <returns></returns>
-        private bool Function(int ActionIn, long x = 0)
+        private bool F10268(int ActionIn, long PositionSequenceNumber = 0)
         {
             var success = true;
             // uMsgType is the numeric core value, 2 for the primary core or 34 (hex 22) for the
@@ -202,7 +201,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 uFuncNo = 11268,
                 uMsgType = Convert.ToByte(CoreStatus.Value)
             };
-            var bizReq = new BizReqHeader { szPositionSequenceNumber = x, uRequestNumber = _uRequestNumber };
+            var bizReq = new BizReqHeader { szPositionSequenceNumber = PositionSequenceNumber, uRequestNumber = _uRequestNumber };
             // The backup core is addressed with the token from SvaleInfoServer; every other value
             // uses the main session token.
             if (CoreStatus.Value == Convert.ToInt32("22", 16).ToString())
@@ -249,16 +248,16 @@ namespace OBLELIN.CrdtRisk.ViewModels
                             };
                             // The dictionary prompt for entry 31905 is split on '/'; the part
                             // after the slash, if present, is the unit caption.
-                            var item = HsufContext.UfcDic.GetSysDictionaryByDictEntry("31905", itemInfo.CrdtRiskNo.ToString()).DictPrompt.Trim().Split('/');
-                            if (item.Count()>1)
+                            var promptParts = HsufContext.UfcDic.GetSysDictionaryByDictEntry("31905", itemInfo.CrdtRiskNo.ToString()).DictPrompt.Trim().Split('/');
+                            if (promptParts.Count()>1)
                             {
-                                if (item[1] == "万元")
+                                if (promptParts[1] == "万元")
                                 {
                                     // For a ten-thousand-yuan unit the value is scaled for
                                     // display, e.g. 2500000 becomes 250.
                                     info.ConvertValue = Convert.ToDecimal(itemInfo.CrdtRiskValue / 10000d).ToString();
                                 }
-                                info.RiskCaption = item[1];
+                                info.RiskCaption = promptParts[1];
                             }
                             F10268_InfoShow.Add(info);
                         }
@@ -290,7 +289,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
             {
                 // The offset is (page-1)*page size, e.g. page 2 is 50; page 0 would wrap, since
                 // CurrIndex is unsigned.
-                Function(0, (CurrIndex - 1) * _uRequestNumber);
+                F10268(0, (CurrIndex - 1) * _uRequestNumber);
             }
             catch (Exception e)
             {
@@ -301,7 +300,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// <summary>
         /// 核心状态选值初始化
         /// </summary>
-        private void FuzhiFuheventdeChushihua()
+        private void Init_Core_Combox()
         {
             CoreStatus_InfoShow = new ObservableCollection<NameValue>
             {
@@ -309,7 +308,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 {
                         // Value is stored as decimal text ("2" and "34"), and every core check
                         // elsewhere compares strings in this form.
-                        Value = Convert.ToInt32("2").ToString(),
+                        Value = "2",
                         Name = "主机"
                 },
                 new NameValue
@@ -335,13 +334,13 @@ namespace OBLELIN.CrdtRisk.ViewModels
             {
                 // Sends the selected row's current status, then reloads from page 1 so the grid
                 // shows what the core now holds.
-                ModRiskSatus();
+                ModRiskStatus();
                 CurrIndex = 1;
                 TotalCount = 0;
                 F10268_InfoShow.Clear();
-                if (Function(1))
+                if (F10268(1))
                 {
-                    Function(0);
+                    F10268(0);
                 }
             }
             catch (Exception e)
@@ -354,7 +353,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// <summary>
         /// Requires a selected row; SelectedItem is read without a null check.
         /// </summary>
-        private void ModRiskSatus()
+        private void ModRiskStatus()
         {
             var header = new TcpMsgHeader { uFuncNo = 10317, uMsgType = Convert.ToByte(CoreStatus.Value) };
             if (CoreStatus.Value == Convert.ToInt32("22", 16).ToString())
@@ -369,15 +368,15 @@ namespace OBLELIN.CrdtRisk.ViewModels
             }, rst =>
             {
                 if (rst.Result.IsError)
-                    HsMessageBox.Show((Window)CurrentWindow, "风险监控编号:" + SelectedItem.CrdtRiskNo + ",风险监控状态更改失败。" + rst.Result.ErrorMessage, true);
+                    HsMessageBox.Show(CurrentWindow, "风险监控编号:" + SelectedItem.CrdtRiskNo + ",风险监控状态更改失败。" + rst.Result.ErrorMessage, true);
                 else
-                    HsMessageBox.Show((Window)CurrentWindow, "风险监控编号:" + SelectedItem.CrdtRiskNo + ",风险监控状态更改成功。", true);
+                    HsMessageBox.Show(CurrentWindow, "风险监控编号:" + SelectedItem.CrdtRiskNo + ",风险监控状态更改成功。", true);
             });
         }
         /// <summary>
         /// 切换核心时执行查询
         /// </summary>
-        private void FuzhiChxunevent()
+        private void CoreChangedAction()
         {
             if (CoreStatus.Value == Convert.ToInt32("22", 16).ToString())
             {
@@ -393,7 +392,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
                     HsMessageBox.Show("备机登录失败，无法查询备机记录！", true);
                 }
             }
-            ExecuteQueryAsync();
+            BtnQryAction();
         }
     }
 }

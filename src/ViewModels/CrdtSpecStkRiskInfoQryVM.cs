@@ -20,13 +20,13 @@ namespace OBLELIN.CrdtRisk.ViewModels
     /// </summary>
     public class CrdtSpecStkRiskInfoQryVM : UfcViewModel
     {
-        private ushort nUserCount;             // 每次查询的最大行数
-        private CrdtSpecStkRiskInfoQryView crdtSpecStkRiskParamsQryView;
+        private ushort _uRequestNumber;             // 每次查询的最大行数
+        private CrdtSpecStkRiskInfoQryView _view;
 
         public CrdtSpecStkRiskInfoQryVM()
         {
             // This is the page size for every query and the factor in the paging offset.
-            nUserCount = 50;
+            _uRequestNumber = 50;
             F11295_InfoShow = new ObservableCollection<Sdk.Model.F11295_Info>();
             InitExchange();
         }
@@ -162,7 +162,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// <param name="o"></param>
         private void PluginLoadedAction(CrdtSpecStkRiskInfoQryView o)
         {
-            crdtSpecStkRiskParamsQryView = o;
+            _view = o;
             // Filters are reset on each load, so the default query covers all parameter numbers
             // and stock codes.
             CrdtRiskParamNo = 0;
@@ -309,7 +309,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
             var bizReqHeader = new BizReqHeader
             {
                 szPositionSequenceNumber = PositionSequenceNumber,
-                uRequestNumber = nUserCount
+                uRequestNumber = _uRequestNumber
             };
             _Context.CmdManger.QrySpecStkRiskInfoCommand
    .ExecuteSync(new F11295_Request()
@@ -359,20 +359,20 @@ namespace OBLELIN.CrdtRisk.ViewModels
                         CrdtRiskValue = Convert.ToDecimal(m.CrdtRiskValue),
                         CrdtRiskStatus = m.CrdtRiskStatus,
                         ConvertValue = m.ConvertValue.ToString(),
-                        Changed = m.CrdtRiskStatus == '1' ? true : false//是否已经处理
+                        Changed = m.CrdtRiskStatus == '1'//是否已经处理
                     };
                     // The dictionary prompt for the parameter number is split on '/', and the
                     // second part is used as the display caption. A prompt without '/' leaves the
                     // caption unset and the converted value as the raw number.
-                    string[] NameFiled = HsufContext.UfcDic.GetSysDictionaryByDictEntry("31913", m.CrdtRiskParamNo.ToString()).DictPrompt.Trim().Split('/');
-                    if (NameFiled.Count() > 1)
+                    string[] promptParts = HsufContext.UfcDic.GetSysDictionaryByDictEntry("31913", m.CrdtRiskParamNo.ToString()).DictPrompt.Trim().Split('/');
+                    if (promptParts.Count() > 1)
                     {
                         // Values whose caption is in units of ten thousand yuan are shown divided
                         // by 10000. For example, 2500000 is shown as 250.
-                        if (NameFiled[1] == "万元")
+                        if (promptParts[1] == "万元")
                             item.ConvertValue = Convert.ToDecimal(m.CrdtRiskValue / 10000d).ToString();
                         //该风控参数显示标题；例:集中度不够，阈值、风险值
-                        item.RiskCaption = NameFiled[1];
+                        item.RiskCaption = promptParts[1];
                     }
                     //证券代码为空时显示为全部
                     if (item.StockCode.Equals(""))
@@ -396,14 +396,14 @@ namespace OBLELIN.CrdtRisk.ViewModels
         {
             // Paging events that arrive while the view is not active are ignored, so no query is
             // sent.
-            if (!crdtSpecStkRiskParamsQryView.IsActivated)
+            if (!_view.IsActivated)
                 return;
             F11295_InfoShow.Clear();
             try
             {
                 // The start position is the number of rows on earlier pages. For example, page 3
                 // with 50 rows per page gives (3 - 1) * 50 = 100.
-                F11295(0, (CurrIndex - 1) * nUserCount);
+                F11295(0, (CurrIndex - 1) * _uRequestNumber);
             }
             catch (Exception ex)
             {

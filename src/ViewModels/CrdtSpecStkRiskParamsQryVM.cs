@@ -4,7 +4,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Windows;
 using System.Windows.Input;
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
@@ -108,7 +107,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public ICommand BtnQryCommand
         {
-            get { return new RelayCommand(ExecuteQueryAsyc); }
+            get { return new RelayCommand(BtnQryAction); }
         }
 
         /// <summary>
@@ -116,7 +115,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public ICommand CoreChangedCommand
         {
-            get { return new RelayCommand(Fuzhi_chxunedu); }
+            get { return new RelayCommand(CoreChangedAction); }
         }
         /// <summary>
         /// 最大担保权重插改命令
@@ -133,14 +132,14 @@ namespace OBLELIN.CrdtRisk.ViewModels
         private void PluginLoadedAction(CrdtSpecStkRiskParamsQryView o)
         {
             _view = o;
-            FuzhiFuheventdeChushihua();
-            ExecuteQueryAsyc();
+            Init_Core_Combox();
+            BtnQryAction();
         }
 
         /// <summary>
         /// 查询按钮执行
         /// </summary>
-        private void ExecuteQueryAsyc()
+        private void BtnQryAction()
         {
             CurrIndex = 1;
             TotalCount = 0;
@@ -148,9 +147,9 @@ namespace OBLELIN.CrdtRisk.ViewModels
             try
             {
                 // The count is fetched first, and detail rows only if that call succeeded.
-                if (Function(1))
+                if (F10272(1))
                 {
-                    Function(0);
+                    F10272(0);
                 }
             }
             catch (Exception e)
@@ -164,9 +163,9 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// 查询功能
         /// </summary>
         /// <param name="ActionIn">0：详情；1：总记录条数</param>
-        /// <param name="x">起始记录数</param>
+        /// <param name="PositionSequenceNumber">起始记录数</param>
         /// <returns></returns>
-        private bool Function(int ActionIn, long x = 0)
+        private bool F10272(int ActionIn, long PositionSequenceNumber = 0)
         {
             var success = true;
             TcpMsgHeader header = new TcpMsgHeader
@@ -174,7 +173,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 uFuncNo = 11272,
                 uMsgType = Convert.ToByte(CoreStatus.Value)
             };
-            var bizReq = new BizReqHeader { szPositionSequenceNumber = x, uRequestNumber = _uRequestNumber };
+            var bizReq = new BizReqHeader { szPositionSequenceNumber = PositionSequenceNumber, uRequestNumber = _uRequestNumber };
             // Only the backup core uses the slave token; the primary uses the session token.
             if (CoreStatus.Value == Convert.ToInt32("22", 16).ToString())
                 header.uToken = SvaleInfoServer.SlaveToken;
@@ -239,7 +238,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
             try
             {
                 // The unsigned page index makes page 0 wrap instead of going negative.
-                Function(0, (CurrIndex - 1) * _uRequestNumber);
+                F10272(0, (CurrIndex - 1) * _uRequestNumber);
             }
             catch (Exception e)
             {
@@ -250,13 +249,13 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// <summary>
         /// 核心状态选值初始化
         /// </summary>
-        private void FuzhiFuheventdeChushihua()
+        private void Init_Core_Combox()
         {
             CoreStatus_InfoShow = new ObservableCollection<NameValue>
             {
                 new NameValue
                 {
-                        Value = Convert.ToInt32("2").ToString(),
+                        Value = "2",
                         Name = "主机"
                 },
                 new NameValue
@@ -286,9 +285,9 @@ namespace OBLELIN.CrdtRisk.ViewModels
             F10272_InfoShow.Clear();
             try
             {
-                if (Function(1))
+                if (F10272(1))
                 {
-                    Function(0);
+                    F10272(0);
                 }
             }
             catch (Exception e)
@@ -316,15 +315,15 @@ namespace OBLELIN.CrdtRisk.ViewModels
             }, rst =>
             {
                 if (rst.Result.IsError)
-                    HsMessageBox.Show((Window)CurrentWindow, "证券名称:" + SelectedItem.StockCode + ",风险控制指标更改失败。" + rst.Result.ErrorMessage, true);
+                    HsMessageBox.Show(CurrentWindow, "证券名称:" + SelectedItem.StockCode + ",风险控制指标更改失败。" + rst.Result.ErrorMessage, true);
                 else
-                    HsMessageBox.Show((Window)CurrentWindow, "证券名称:" + SelectedItem.StockCode + ",风险控制指标更改成功。", true);
+                    HsMessageBox.Show(CurrentWindow, "证券名称:" + SelectedItem.StockCode + ",风险控制指标更改成功。", true);
             });
         }
         /// <summary>
         /// 切换核心时执行查询
         /// </summary>
-        private void Fuzhi_chxunedu()
+        private void CoreChangedAction()
         {
             if (CoreStatus.Value == Convert.ToInt32("22", 16).ToString())
             {
@@ -339,7 +338,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
                     HsMessageBox.Show("备机登录失败，无法查询备机记录！", true);
                 }
             }
-            ExecuteQueryAsyc();
+            BtnQryAction();
         }
     }
 }

@@ -77,7 +77,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public ICommand BtnQryCommand
         {
-            get { return new RelayCommand(ExecuteQueryAsyc); }
+            get { return new RelayCommand(BtnQryAction); }
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// </summary>
         public ICommand CoreChangedCommand
         {
-            get { return new RelayCommand(Fuzhi_chxunedu); }
+            get { return new RelayCommand(CoreChangedAction); }
         }
 
 
@@ -97,21 +97,21 @@ namespace OBLELIN.CrdtRisk.ViewModels
         private void PluginLoadedAction(CrdtTotalDataView o)
         {
             _view = o;
-            FuzhiFuheventdeChushihua();
-            ExecuteQueryAsyc();
+            Init_Core_Combox();
+            BtnQryAction();
         }
 
         /// <summary>
         /// 查询按钮执行
         /// </summary>
-        private void ExecuteQueryAsyc()
+        private void BtnQryAction()
         {
             QryCrdtTotalData.Clear();
             QryRiskData.Clear();
             try
             {
                 // A single request with no paging or count step.
-                Function();
+                F1500();
             }
             catch (Exception e)
             {
@@ -124,7 +124,7 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// 查询功能
         /// </summary>
         /// <returns></returns>
-        private bool Function()
+        private bool F1500()
         {
             var success = true;
             TcpMsgHeader header = new TcpMsgHeader
@@ -132,11 +132,8 @@ namespace OBLELIN.CrdtRisk.ViewModels
                 uFuncNo = 1500,
                 uMsgType = Convert.ToByte(CoreStatus.Value)
             };
-            // Both branches use the session token, so this query never uses the backup token.
-            if (CoreStatus.Value == Convert.ToInt32("22", 16).ToString())
-                header.uToken = TcpToken.Head.uToken;
-            else
-                header.uToken = TcpToken.Head.uToken;
+            // The session token on either core: this query never uses the backup token.
+            header.uToken = TcpToken.Head.uToken;
             _Context.CmdManger.QryCrdtTotalDataCommand.ExecuteSync(new F1500_Request
             {
                 header = header
@@ -176,13 +173,13 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// <summary>
         /// 核心状态选值初始化
         /// </summary>
-        private void FuzhiFuheventdeChushihua()
+        private void Init_Core_Combox()
         {
             CoreStatus_InfoShow = new ObservableCollection<NameValue>
             {
                 new NameValue
                 {
-                        Value = Convert.ToInt32("2").ToString(),
+                        Value = "2",
                         Name = "主机"
                 },
                 new NameValue
@@ -198,10 +195,10 @@ namespace OBLELIN.CrdtRisk.ViewModels
         /// <summary>
         /// 切换核心时执行查询
         /// </summary>
-        private void Fuzhi_chxunedu()
+        private void CoreChangedAction()
         {
             // Switching cores here re-queries with no backup login step.
-            ExecuteQueryAsyc();
+            BtnQryAction();
         }
     }
 }

@@ -82,17 +82,17 @@ public class F10268_Response : TcpBaseResponse
             var msgData = this.FilterMsgHeader(ar); // 去消息头
             // The header must be parsed before FilterBizHeader, which uses it to strip the
             // business header.
-            var fruit = BytesToStruct<BizRspHeader>(msgData);
-            var bizData = this.FilterBizHeader(msgData, fruit); // 去业务头
+            var bizHeader = BytesToStruct<BizRspHeader>(msgData);
+            var bizData = this.FilterBizHeader(msgData, bizHeader); // 去业务头
             // This throws when the header count is more than the body can hold. The statics below
             // then keep their earlier values.
-            var infoList = this.ReadData(bizData, fruit.uResponseStructCount); // 去信息正文
+            var infoList = this.ReadData(bizData, bizHeader.uResponseStructCount); // 去信息正文
 
             // These are static, so they are shared by all instances and reflect the last reply
             // parsed.
-            ResponseCount = fruit.uResponseStructCount;
-            RspPosStr = fruit.szPositionSequenceNumber;
-            uFlags = fruit.uFlags;
+            ResponseCount = bizHeader.uResponseStructCount;
+            RspPosStr = bizHeader.szPositionSequenceNumber;
+            uFlags = bizHeader.uFlags;
             this.InfoList = infoList;
         }
 
@@ -109,7 +109,7 @@ public class F10268_Response : TcpBaseResponse
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public List<QryCrdtRiskData> ReadData(byte[] ar, int count)
     {
-        var fruitList = new List<QryCrdtRiskData>();
+        var records = new List<QryCrdtRiskData>();
         var structSize = SizeOf(typeof(QryCrdtRiskData));
         if (ar == null)
         {
@@ -134,8 +134,8 @@ public class F10268_Response : TcpBaseResponse
 
             for (var i = 0; i < count; ++i)
             {
-                var fruit = (QryCrdtRiskData)PtrToStructure(reqBytePtr, typeof(QryCrdtRiskData));
-                fruitList.Add(fruit);
+                var record = (QryCrdtRiskData)PtrToStructure(reqBytePtr, typeof(QryCrdtRiskData));
+                records.Add(record);
                 reqBytePtr = System.IntPtr.Add(reqBytePtr, structSize);
             }
         }
@@ -144,6 +144,6 @@ public class F10268_Response : TcpBaseResponse
             FreeHGlobal(bakPtr);
         }
 
-        return fruitList;
+        return records;
     }
 }

@@ -81,17 +81,17 @@ public class F10315_Response : TcpBaseResponse
         {
             var msgData = this.FilterMsgHeader(ar); // 去消息头
             // The business header must be read before FilterBizHeader, which takes it as input.
-            var fruit = BytesToStruct<BizRspHeader>(msgData);
-            var bizData = this.FilterBizHeader(msgData, fruit); // 去业务头
+            var bizHeader = BytesToStruct<BizRspHeader>(msgData);
+            var bizData = this.FilterBizHeader(msgData, bizHeader); // 去业务头
             // This throws if the header count exceeds the records in the body. The static fields
             // below are then left at their previous values.
-            var infoList = this.ReadData(bizData, fruit.uResponseStructCount); // 去信息正文
+            var infoList = this.ReadData(bizData, bizHeader.uResponseStructCount); // 去信息正文
 
             // These are static, so all instances share them and the most recent parse overwrites
             // them.
-            ResponseCount = fruit.uResponseStructCount;
-            RspPosStr = fruit.szPositionSequenceNumber;
-            uFlags = fruit.uFlags;
+            ResponseCount = bizHeader.uResponseStructCount;
+            RspPosStr = bizHeader.szPositionSequenceNumber;
+            uFlags = bizHeader.uFlags;
             this.InfoList = infoList;
         }
 
@@ -108,7 +108,7 @@ public class F10315_Response : TcpBaseResponse
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public List<QryCrdtTotalStkRiskData> ReadData(byte[] ar, int count)
     {
-        var fruitList = new List<QryCrdtTotalStkRiskData>();
+        var records = new List<QryCrdtTotalStkRiskData>();
         var structSize = SizeOf(typeof(QryCrdtTotalStkRiskData));
         if (ar == null)
         {
@@ -134,8 +134,8 @@ public class F10315_Response : TcpBaseResponse
 
             for (var i = 0; i < count; ++i)
             {
-                var fruit = (QryCrdtTotalStkRiskData)PtrToStructure(reqBytePtr, typeof(QryCrdtTotalStkRiskData));
-                fruitList.Add(fruit);
+                var record = (QryCrdtTotalStkRiskData)PtrToStructure(reqBytePtr, typeof(QryCrdtTotalStkRiskData));
+                records.Add(record);
                 reqBytePtr = System.IntPtr.Add(reqBytePtr, structSize);
             }
         }
@@ -144,6 +144,6 @@ public class F10315_Response : TcpBaseResponse
             FreeHGlobal(bakPtr);
         }
 
-        return fruitList;
+        return records;
     }
 }

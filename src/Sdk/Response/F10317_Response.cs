@@ -99,7 +99,7 @@ public class F10317_Response : TcpBaseResponse
     {
         // Count is 0 when this stays at default. When the count is greater than 1, only the last
         // record read is returned.
-        var fruitList = default(TcpChangedRiskStatus);
+        var record = default(TcpChangedRiskStatus);
         var structSize = SizeOf(typeof(TcpChangedRiskStatus));
         if (ar == null)
         {
@@ -124,7 +124,7 @@ public class F10317_Response : TcpBaseResponse
 
             for (var i = 0; i < count; ++i)
             {
-                fruitList = (TcpChangedRiskStatus)PtrToStructure(reqBytePtr, typeof(TcpChangedRiskStatus));
+                record = (TcpChangedRiskStatus)PtrToStructure(reqBytePtr, typeof(TcpChangedRiskStatus));
                 reqBytePtr = System.IntPtr.Add(reqBytePtr, structSize);
             }
         }
@@ -133,6 +133,6 @@ public class F10317_Response : TcpBaseResponse
             FreeHGlobal(bakPtr);
         }
 
-        return fruitList;
+        return record;
     }
 }

@@ -83,17 +83,17 @@ public class F11295_Response : TcpBaseResponse
             var msgData = this.FilterMsgHeader(ar); // 去消息头
             // The business header is read before FilterBizHeader, because that call needs the
             // header to strip it.
-            var fruit = BytesToStruct<BizRspHeader>(msgData);
-            var bizData = this.FilterBizHeader(msgData, fruit); // 去业务头
+            var bizHeader = BytesToStruct<BizRspHeader>(msgData);
+            var bizData = this.FilterBizHeader(msgData, bizHeader); // 去业务头
             // If the record count in the header is more than the body holds, this throws before
             // any static field is touched. In that case the values from the last good reply stay.
-            var infoList = this.ReadData(bizData, fruit.uResponseStructCount); // 去信息正文
+            var infoList = this.ReadData(bizData, bizHeader.uResponseStructCount); // 去信息正文
 
             // These are static, so every instance shares them and the most recently parsed reply
             // overwrites them.
-            ResponseCount = fruit.uResponseStructCount;
-            RspPosStr = fruit.szPositionSequenceNumber;
-            uFlags = fruit.uFlags;
+            ResponseCount = bizHeader.uResponseStructCount;
+            RspPosStr = bizHeader.szPositionSequenceNumber;
+            uFlags = bizHeader.uFlags;
             this.InfoList = infoList;
         }
 
@@ -110,7 +110,7 @@ public class F11295_Response : TcpBaseResponse
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public List<QryCrdtSpecStkRiskData> ReadData(byte[] ar, int count)
     {
-        var fruitList = new List<QryCrdtSpecStkRiskData>();
+        var records = new List<QryCrdtSpecStkRiskData>();
         var structSize = SizeOf(typeof(QryCrdtSpecStkRiskData));
         if (ar == null)
         {
@@ -138,8 +138,8 @@ public class F11295_Response : TcpBaseResponse
 
             for (var i = 0; i < count; ++i)
             {
-                var fruit = (QryCrdtSpecStkRiskData)PtrToStructure(reqBytePtr, typeof(QryCrdtSpecStkRiskData));
-                fruitList.Add(fruit);
+                var record = (QryCrdtSpecStkRiskData)PtrToStructure(reqBytePtr, typeof(QryCrdtSpecStkRiskData));
+                records.Add(record);
                 reqBytePtr = System.IntPtr.Add(reqBytePtr, structSize);
             }
         }
@@ -148,6 +148,6 @@ public class F11295_Response : TcpBaseResponse
             FreeHGlobal(bakPtr);
         }
 
-        return fruitList;
+        return records;
     }
 }

@@ -28,9 +28,9 @@ public abstract class TcpListResponse<TRecord> : TcpBaseResponse
         if (!this.IsError)
         {
             var msgData = this.FilterMsgHeader(ar); // 去消息头
-            var fruit = BytesToStruct<BizRspHeader>(msgData);
-            var bizData = this.FilterBizHeader(msgData, fruit); // 去业务头
-            this.InfoList = this.ReadData(bizData, fruit.uResponseStructCount); // 去信息正文
+            var bizHeader = BytesToStruct<BizRspHeader>(msgData);
+            var bizData = this.FilterBizHeader(msgData, bizHeader); // 去业务头
+            this.InfoList = this.ReadData(bizData, bizHeader.uResponseStructCount); // 去信息正文
         }
     }
 
@@ -48,12 +48,12 @@ public abstract class TcpListResponse<TRecord> : TcpBaseResponse
             throw new System.ArgumentOutOfRangeException(nameof(count));
         }
 
-        var fruitList = new List<TRecord>();
+        var records = new List<TRecord>();
         for (var i = 0; i < count; ++i)
         {
-            fruitList.Add(BytesToStruct<TRecord>(ar[(i * structSize)..]));
+            records.Add(BytesToStruct<TRecord>(ar[(i * structSize)..]));
         }
 
-        return fruitList;
+        return records;
     }
 }

@@ -9,7 +9,7 @@ using static HSUF.TCP.Core.Utility.StructUtil;
 namespace OBLELIN.CrdtRisk.Tests
 {
     /// <summary>
-    /// J7: a malformed reply.
+    /// A malformed reply.
     /// </summary>
     public class ResponseTests
     {

@@ -26,7 +26,7 @@ namespace OBLELIN.CrdtRisk.Tests
         }
 
         [Fact]
-        public void J1_risk_items_with_captions_from_31905()
+        public void Risk_items_with_captions_from_31905()
         {
             var vm = new CrdtRiskInfoQryVM { CoreStatus = Primary };
             vm.BtnQryCommand.Execute(null);
@@ -39,7 +39,7 @@ namespace OBLELIN.CrdtRisk.Tests
         }
 
         [Fact]
-        public void J2_factor_rows()
+        public void Factor_rows()
         {
             var vm = new CrdtSpecStkRiskParamsQryVM { CoreStatus = Primary };
             vm.BtnQryCommand.Execute(null);
@@ -54,7 +54,7 @@ namespace OBLELIN.CrdtRisk.Tests
         }
 
         [Fact]
-        public void J3_filters_empty_code_and_captions_from_31913()
+        public void Filters_empty_code_and_captions_from_31913()
         {
             var vm = new CrdtSpecStkRiskInfoQryVM { CoreStatus = Primary, CrdtRiskParamNo = 0, TxtStockCode = "" };
             vm.ExchangeSelected = vm.ExchangeInfoList.Single(n => n.Name == "上海");
@@ -71,7 +71,7 @@ namespace OBLELIN.CrdtRisk.Tests
         }
 
         [Fact]
-        public void J4_risk_value_is_scale_over_10000_and_an_error_reply_is_shown()
+        public void Risk_value_is_scale_over_10000_and_an_error_reply_is_shown()
         {
             var vm = new CrdtTotalDataVM { CoreStatus = Primary };
             vm.BtnQryCommand.Execute(null);
@@ -91,7 +91,7 @@ namespace OBLELIN.CrdtRisk.Tests
         }
 
         [Fact]
-        public void J5_switching_to_the_backup_core_logs_in_and_queries_it()
+        public void Switching_to_the_backup_core_logs_in_and_queries_it()
         {
             var vm = new CrdtRiskInfoQryVM { CoreStatus = Primary };
             vm.CoreStatus = Backup;
@@ -103,7 +103,7 @@ namespace OBLELIN.CrdtRisk.Tests
         }
 
         [Fact]
-        public void J5_a_failed_backup_login_is_shown_and_the_query_still_runs()
+        public void A_failed_backup_login_is_shown_and_the_query_still_runs()
         {
             SvaleInfoServer.GetSLAVEToken();
             var handler = HsufContext.TcpApiHandler;
